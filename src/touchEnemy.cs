@@ -108,6 +108,7 @@ public class touchEnemy : MonoBehaviour {
     }
     public void SecondVideoClick()
     {
+        this.rewardBasedVideo = RewardBasedVideoAd.Instance;
         this.ShowRewardBasedVideo();
     }
     void SecondChance()
