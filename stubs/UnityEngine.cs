@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -29,7 +30,7 @@ namespace UnityEngine
                 Component clone = copy.AddComponent(component.GetType());
                 for (Type type = component.GetType(); type != typeof(MonoBehaviour) && type != typeof(Behaviour) && type != typeof(Component); type = type.BaseType)
                 {
-                    foreach (var field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
                         field.SetValue(clone, field.GetValue(component));
                     }
@@ -48,7 +49,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Component
         {
-            foreach (GameObject gameObject in Engine.objects.ToArray())
+            foreach (GameObject gameObject in Engine.objects)
             {
                 if (gameObject.activeInHierarchy && gameObject.GetComponent<T>() != null)
                 {
