@@ -27,16 +27,13 @@ public static class Phone
 
     public static void Click(string name)
     {
-        foreach (GameObject gameObject in Engine.objects.ToArray())
+        GameObject button = Engine.objects.Find(o => o.name == name && o.activeInHierarchy && o.GetComponent<Button>() != null);
+        if (button == null)
         {
-            if (gameObject.name == name && gameObject.activeInHierarchy && gameObject.GetComponent<Button>() != null)
-            {
-                gameObject.GetComponent<Button>().onClick.Invoke();
-                Engine.Frame();
-                return;
-            }
+            throw new ArgumentException("no active button " + name);
         }
-        throw new ArgumentException("no active button " + name);
+        button.GetComponent<Button>().onClick.Invoke();
+        Engine.Frame();
     }
 
     /// <summary>

@@ -132,7 +132,7 @@ namespace UnityEngine
         static List<MonoBehaviour> Scripts()
         {
             List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-            foreach (GameObject gameObject in objects.ToArray())
+            foreach (GameObject gameObject in objects)
             {
                 scripts.AddRange(gameObject.GetComponents<MonoBehaviour>());
             }
@@ -175,7 +175,7 @@ namespace UnityEngine
         static void Physics(float dt)
         {
             List<Collider2D> colliders = new List<Collider2D>();
-            foreach (GameObject gameObject in objects.ToArray())
+            foreach (GameObject gameObject in objects)
             {
                 if (!gameObject.activeInHierarchy)
                 {
