@@ -47,8 +47,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Drops the active scene's objects, calls and routines, then fills scene index from the
-        /// build list.
+        /// Drops the active scene's objects, calls and routines, fills scene index from the build
+        /// list and starts its scripts.
         /// </summary>
         public static void Load(int index)
         {
@@ -58,11 +58,14 @@ namespace UnityEngine
             SceneManager.active = index;
             SceneManager.pending = -1;
             SceneManager.buildList[index]();
+            StartAll();
         }
 
-        public static void Frame()
+        /// <summary>
+        /// Start once for each script that runs and has not started.
+        /// </summary>
+        static void StartAll()
         {
-            Time.deltaTime = frame * Time.timeScale;
             foreach (MonoBehaviour script in Scripts())
             {
                 if (!script.started && Runs(script))
@@ -71,6 +74,12 @@ namespace UnityEngine
                     Send(script, "Start");
                 }
             }
+        }
+
+        public static void Frame()
+        {
+            Time.deltaTime = frame * Time.timeScale;
+            StartAll();
             if (Time.timeScale > 0)
             {
                 SendAll("FixedUpdate");

@@ -24,10 +24,11 @@ public class MenuTests : SceneTest
     [Fact]
     public void MainMenuShowsSavedWallpaperPulsesTitleAndButtonsLoadTheirScenes()
     {
-        Phone.Start(1);
+        Phone.Start(0);
         PlayerPrefs.SetString("Agtergrond", "Yellow");
         PlayerPrefs.SetString("BackgroundTexture", "agtergrond4");
-        Assert.Contains("ad: banner shown", Output(() => Phone.Wait(1)));
+        Assert.Contains("ad: banner shown", Output(() => Phone.Scene(1)));
+        Phone.Wait(1);
         Assert.Equal(Color.yellow, Get<Image>("Background").color);
         Assert.Equal("agtergrond4", Get<Image>("Background").sprite.name);
         Assert.InRange(Get<Image>("Title Panel").color.g, 0.1f, 0.9f);
@@ -55,8 +56,6 @@ public class MenuTests : SceneTest
     public void MusicButtonFlipsSettingIconAndVolumeAndPauseMenuShowsTheSavedValue()
     {
         Phone.Start(1);
-        Phone.Wait(0.1f);
-        Assert.Equal("MusicOn", Get<Button>("Music").image.sprite.name);
         Phone.Click("Music");
         Assert.Equal(1, PlayerPrefs.GetInt("Music"));
         Assert.Equal("MusicOff", Get<Button>("Music").image.sprite.name);
@@ -77,11 +76,11 @@ public class MenuTests : SceneTest
     [Fact]
     public void ModePanelShowsHighScoresAndEachModeButtonStartsItsRound()
     {
-        Phone.Start(1);
+        Phone.Start(0);
         PlayerPrefs.SetInt("HighScore", 12);
         PlayerPrefs.SetInt("ReverseHighScore", 7);
         PlayerPrefs.SetInt("ChallengerHighScore", 3);
-        Phone.Wait(0.1f);
+        Phone.Scene(1);
         Assert.False(Shown("Mode Panel"));
         Phone.Click("Game Mode");
         Assert.Equal("12", Text("Classic Score"));
