@@ -13,6 +13,8 @@ public class CreateCoin : MonoBehaviour
     {
         this.timeInitiated = Time.time;
         this.value = 1f;
+        // A coin left on screen when the last round ended or the game quit left the flag set.
+        PlayerPrefs.SetInt("MoneyPresent", 0);
     }
 
     // Update is called once per frame

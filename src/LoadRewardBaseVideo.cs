@@ -18,8 +18,8 @@ public class LoadRewardBaseVideo : MonoBehaviour
 
     private void Start()
     {
-        // RewardBasedVideoAd is a shared singleton, so the handlers added below stay attached to
-        // that one instance.
+        // RewardBasedVideoAd is a shared singleton, so the handlers added below are taken off it
+        // again in OnDestroy.
         rewardBasedVideo = RewardBasedVideoAd.Instance;
 
         // Variables
@@ -43,6 +43,17 @@ public class LoadRewardBaseVideo : MonoBehaviour
         // A video must be loaded before ShowRewardBasedVideo can play it. The handlers are
         // attached first so the load result is received.
         RequestRewardBasedVideo();
+    }
+
+    private void OnDestroy()
+    {
+        rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+        rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
     }
 
     private void Update()
@@ -126,6 +137,8 @@ public class LoadRewardBaseVideo : MonoBehaviour
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
         MonoBehaviour.print("HandleRewardBasedVideoClosed event received");
+        // A video closed before its reward is used up too, so the next one is loaded here as well.
+        RequestRewardBasedVideo();
     }
 
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)

@@ -57,11 +57,8 @@ public class MainMenuAds : MonoBehaviour
         // Called when the ad click caused the user to leave the application.
         interstitial.OnAdLeavingApplication += HandleInterstitialLeftApplication;
 
-        // Load the ad request.
+        // Load the ad request; it is shown once it has loaded.
         interstitial.LoadAd(CreateAdRequest());
-        // Runs right after LoadAd, so the ad is shown only if IsLoaded already reports true at
-        // this point.
-        ShowInterstitial();
     }
 
 
@@ -70,12 +67,14 @@ public class MainMenuAds : MonoBehaviour
     public void HandleInterstitialLoaded(object sender, EventArgs args)
     {
         MonoBehaviour.print("HandleInterstitialLoaded event received");
+        ShowInterstitial();
     }
 
     public void HandleInterstitialFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
-        // The field keeps pointing at the destroyed ad until RequestInterstitial replaces it.
+        // The field is cleared so that RequestInterstitial does not destroy the ad again.
         interstitial.Destroy();
+        interstitial = null;
         MonoBehaviour.print(
             "HandleInterstitialFailedToLoad event received with message: "
                              + args.Message);

@@ -27,8 +27,9 @@ public class MusicOnOff : MonoBehaviour
 
     private void UpdateIconAndVolume()
     {
-        // A missing key counts as 0. Here 1 gives the off icon and volume 0.
-        if (PlayerPrefs.GetInt("Music", 0) == 1)
+        // A missing key counts as 1, on, as MusicInstantiate reads it; any other value gives the
+        // off icon and volume 0.
+        if (PlayerPrefs.GetInt("Music", 1) != 1)
         {
             MIcon.image.sprite = MusicOff;
             AudioListener.volume = 0f;

@@ -15,8 +15,8 @@ public class collisionOpeningScene : MonoBehaviour
     void Start()
     {
         volume = 0.7f;
-        // A stored "Music" value of 0, including when it is unset, means sound is on.
-        if (PlayerPrefs.GetInt("Music") == 0)
+        // A stored "Music" value of 1, including when it is unset, means sound is on.
+        if (PlayerPrefs.GetInt("Music", 1) == 1)
         {
             klankAan = true;
         }

@@ -36,9 +36,10 @@ public class pauseNow : MonoBehaviour
         }
     }
 
-    private void FixedUpdate()
+    private void Update()
     {
-        // Escape also matches the Android back button.
+        // Escape also matches the Android back button. Read in Update: a key-down lasts one
+        // frame, which may have no physics step.
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             Time.timeScale = 0f;

@@ -174,6 +174,16 @@ public class touchEnemy : MonoBehaviour {
     {
         SceneManager.LoadScene(1);
     }
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+        RewardBasedVideoAd.Instance.OnAdOpening -= HandleRewardBasedVideoOpened;
+        RewardBasedVideoAd.Instance.OnAdStarted -= HandleRewardBasedVideoStarted;
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= HandleRewardBasedVideoClosed;
+        RewardBasedVideoAd.Instance.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
+    }
     private AdRequest CreateAdRequest()
     {
         return new AdRequest.Builder()

@@ -42,16 +42,24 @@ namespace UnityEngine
             Screen.fullScreen = false;
             Random.InitState(Environment.TickCount);
             GoogleMobileAds.Api.Ad.fill = true;
+            GoogleMobileAds.Api.RewardBasedVideoAd.closedEarly = false;
             GoogleMobileAds.Api.RewardBasedVideoAd.instance = null;
             Load(index);
         }
 
         /// <summary>
-        /// Drops the active scene's objects, calls and routines, fills scene index from the build
-        /// list and starts its scripts.
+        /// Sends OnDestroy to the active scene's started scripts and drops its objects, calls and
+        /// routines, fills scene index from the build list and starts its scripts.
         /// </summary>
         public static void Load(int index)
         {
+            foreach (MonoBehaviour script in Scripts())
+            {
+                if (script.started)
+                {
+                    Send(script, "OnDestroy");
+                }
+            }
             objects.Clear();
             calls.Clear();
             touching.Clear();

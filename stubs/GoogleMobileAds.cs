@@ -1,6 +1,7 @@
 // Stand-in for the Google Mobile Ads plug-in: there is no ad server here. A load fills at once
 // (unless Ad.fill is set false, as when the network has no ad to give), Show plays the ad through
-// its events, and each ad writes one console line when it is shown, hidden or destroyed.
+// its events (a rewarded video pays unless RewardBasedVideoAd.closedEarly is set, as when the
+// user closes it first), and each ad writes one console line when it is shown, hidden or destroyed.
 using System;
 using System.Collections.Generic;
 
@@ -207,6 +208,12 @@ namespace GoogleMobileAds.Api
     {
         internal static RewardBasedVideoAd instance;
 
+        /// <summary>
+        /// Whether the user closes a video before its reward; a test may set it. Each app run
+        /// starts with false.
+        /// </summary>
+        public static bool closedEarly;
+
         public event EventHandler<EventArgs> OnAdStarted;
         public event EventHandler<Reward> OnAdRewarded;
 
@@ -226,7 +233,10 @@ namespace GoogleMobileAds.Api
         protected override void Play()
         {
             OnAdStarted?.Invoke(this, EventArgs.Empty);
-            OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
+            if (!closedEarly)
+            {
+                OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
+            }
         }
     }
 }

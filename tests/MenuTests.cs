@@ -10,6 +10,9 @@ public class MenuTests : SceneTest
     public void OpeningBallBouncesQuieterThenTextsFadeInAndMenuLoads()
     {
         Phone.Start(0);
+        // Music on, as the pause menu stores it.
+        PlayerPrefs.SetInt("Music", 1);
+        Phone.Scene(0);
         string sounds = Output(() => Phone.Wait(4));
         Assert.InRange(sounds.IndexOf("audio: Klank at volume 0.7"), 0, sounds.IndexOf("audio: Klank at volume 0.67"));
         Assert.Equal(0, Get<TextMeshProUGUI>("Games").color.a);
@@ -55,20 +58,27 @@ public class MenuTests : SceneTest
     [Fact]
     public void MusicButtonFlipsSettingIconAndVolumeAndPauseMenuShowsTheSavedValue()
     {
-        Phone.Start(1);
+        Phone.Start(2);
+        Phone.Key("Escape");
+        Phone.Wait(0.1f);
+        Assert.Equal("MusicOn", Get<Button>("Music Icon").image.sprite.name);
+        Assert.True(Shown("Pause Music"));
+        Phone.Scene(1);
+        Assert.Equal("MusicOn", Get<Button>("Music").image.sprite.name);
+        Assert.Equal(1, AudioListener.volume);
         Phone.Click("Music");
-        Assert.Equal(1, PlayerPrefs.GetInt("Music"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Music"));
         Assert.Equal("MusicOff", Get<Button>("Music").image.sprite.name);
         Assert.Equal(0, AudioListener.volume);
         Phone.Click("Music");
-        Assert.Equal(0, PlayerPrefs.GetInt("Music"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Music"));
         Assert.Equal("MusicOn", Get<Button>("Music").image.sprite.name);
         Assert.Equal(1, AudioListener.volume);
 
+        Phone.Click("Music");
         Phone.Click("Play");
         Phone.Key("Escape");
         Phone.Wait(0.1f);
-        // MusicInstantiate reads a saved 0 as off.
         Assert.Equal("MusicOff", Get<Button>("Music Icon").image.sprite.name);
         Assert.False(Shown("Pause Music"));
     }

@@ -36,6 +36,9 @@ public class RoundTests : SceneTest
     public void CoinAppearsAfterTenSecondsAndPaysTheSecondsItStood()
     {
         Phone.Start(2);
+        // A coin left on screen when the last round ended.
+        PlayerPrefs.SetInt("MoneyPresent", 1);
+        Phone.Scene(2);
         Random.InitState(0);
         Phone.Wait(9.9f);
         Assert.False(Shown("Coin(Clone)"));

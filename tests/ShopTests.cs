@@ -127,19 +127,25 @@ public class ShopTests : SceneTest
     public void VideoPaysTwentyCoinsLoadsTheNextAndAFailedLoadShowsTheNotice()
     {
         Phone.Start(7);
+        Phone.Scene(7);
         Phone.Wait(0.1f);
         Phone.Click("Video");
         Assert.Equal(20, PlayerPrefs.GetFloat("Money"));
         Assert.Equal("20", Text("Money"));
-        Ad.fill = false;
+        RewardBasedVideoAd.closedEarly = true;
+        Phone.Click("Video");
+        RewardBasedVideoAd.closedEarly = false;
         Phone.Click("Video");
         Assert.Equal(40, PlayerPrefs.GetFloat("Money"));
+        Ad.fill = false;
+        Phone.Click("Video");
+        Assert.Equal(60, PlayerPrefs.GetFloat("Money"));
         Assert.True(Shown("Failed To Load"));
         Phone.Wait(1.4f);
         Assert.True(Shown("Failed To Load"));
         Phone.Wait(0.2f);
         Assert.False(Shown("Failed To Load"));
         Phone.Click("Video");
-        Assert.Equal(40, PlayerPrefs.GetFloat("Money"));
+        Assert.Equal(60, PlayerPrefs.GetFloat("Money"));
     }
 }
