@@ -115,7 +115,7 @@ public class CreateGameObjects : MonoBehaviour
 
     int RandomColorValue()
     {
-        return UnityEngine.Random.Range(0, 9);
+        return UnityEngine.Random.Range(0, kleure.Length);
     }
 
     private void Update()

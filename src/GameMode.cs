@@ -72,7 +72,7 @@ public class GameMode : MonoBehaviour
 
     int RandomColorValue()
     {
-        return UnityEngine.Random.Range(0, 9);
+        return UnityEngine.Random.Range(0, kleure.Length);
     }
 
     private void FixedUpdate()
