@@ -144,7 +144,7 @@ public class LoadRewardBaseVideo : MonoBehaviour
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
         // A missing key counts as 0, so the first reward stores 20.
-        PlayerPrefs.SetFloat("Money", (PlayerPrefs.GetFloat("Money", 0) + 20));
+        PlayerPrefs.SetFloat("Money", PlayerPrefs.GetFloat("Money", 0) + 20);
         // Starts loading the next video straight away so another reward can be offered.
         RequestRewardBasedVideo();
     }

@@ -714,7 +714,7 @@ public class changePlayer : MonoBehaviour
             // Buy must only be reached after Change has run for that colour. Money must be
             // strictly greater than the price: with 150 coins, Yellow at 150 stays locked, and
             // with 151 it is bought, leaving 1.
-            if (PlayerPrefs.GetFloat("Money", 0.0f) >   int.Parse((bought[PlayerPrefs.GetInt("Index"), 1])))
+            if (PlayerPrefs.GetFloat("Money", 0.0f) > int.Parse(bought[PlayerPrefs.GetInt("Index"), 1]))
             {
                 switch (PlayerPrefs.GetInt("Index"))
                 {
@@ -743,7 +743,7 @@ public class changePlayer : MonoBehaviour
                 }
                 // The price is subtracted only after the balance check above. Money is stored as a
                 // float and shown with format "0", so the label shows whole coins.
-                PlayerPrefs.SetFloat("Money", PlayerPrefs.GetFloat("Money", 0.0f) - int.Parse((bought[PlayerPrefs.GetInt("Index"), 1])));
+                PlayerPrefs.SetFloat("Money", PlayerPrefs.GetFloat("Money", 0.0f) - int.Parse(bought[PlayerPrefs.GetInt("Index"), 1]));
                 Money.text = PlayerPrefs.GetFloat("Money", 0.0f).ToString("0");
                 
                 pnlBuy.SetActive(false);
@@ -765,7 +765,7 @@ public class changePlayer : MonoBehaviour
             // skinNumber comes from Change, so it is CountSkin - 1 for the emoji on screen. The
             // balance must be strictly greater than skins[skinNumber], the same rule as for
             // colours.
-            if (PlayerPrefs.GetFloat("Money", 0.0f) > int.Parse((skins[skinNumber])))
+            if (PlayerPrefs.GetFloat("Money", 0.0f) > int.Parse(skins[skinNumber]))
             {
                 switch (skinNumber)
                 {
@@ -858,7 +858,7 @@ public class changePlayer : MonoBehaviour
                 }
                 // Same deduction as for colours, using the price at skinNumber. With 1000 coins
                 // and Smile at 50, 950 remains.
-                PlayerPrefs.SetFloat("Money", PlayerPrefs.GetFloat("Money", 0.0f) - int.Parse((skins[skinNumber])));
+                PlayerPrefs.SetFloat("Money", PlayerPrefs.GetFloat("Money", 0.0f) - int.Parse(skins[skinNumber]));
                 Money.text = PlayerPrefs.GetFloat("Money", 0.0f).ToString("0");
 
                 pnlBuy.SetActive(false);
