@@ -148,7 +148,7 @@ public class CreateGameObjects : MonoBehaviour
 
             Score.text = hoeveelheid.ToString("0");
 
-            // The range is 1 to 4 with 4 excluded, so the default case is never reached.
+            // The range is 1 to 5 with 5 excluded, so 4 falls to the default case: a rectangle.
             switch (UnityEngine.Random.Range(1, 5))
             {
                 case 1:
