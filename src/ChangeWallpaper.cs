@@ -59,19 +59,19 @@ public class ChangeWallpaper : MonoBehaviour
         switch (PlayerPrefs.GetString("BackgroundTexture", "Plain"))
         {
             case "Plain":
-                imgAgtergrond.GetComponent<Image>().sprite = plain;
+                imgAgtergrond.sprite = plain;
                 TextureCount = 0;
                 break;
             case "agtergrond1":
-                imgAgtergrond.GetComponent<Image>().sprite = agtergrond1;
+                imgAgtergrond.sprite = agtergrond1;
                 TextureCount = 1;
                 break;
             case "agtergrond4":
-                imgAgtergrond.GetComponent<Image>().sprite = agtergrond4;
+                imgAgtergrond.sprite = agtergrond4;
                 TextureCount = 2;
                 break;
             case "agtergrond5":
-                imgAgtergrond.GetComponent<Image>().sprite = agtergrond5;
+                imgAgtergrond.sprite = agtergrond5;
                 TextureCount = 3;
                 break;
             default:
@@ -156,13 +156,13 @@ public class ChangeWallpaper : MonoBehaviour
         switch (TextureCount)
         {
             case 0:
-                imgAgtergrond.GetComponent<Image>().sprite = plain;
+                imgAgtergrond.sprite = plain;
                 PlayerPrefs.SetString("BackgroundTexture", "Plain");
                 pnlBuy.SetActive(false);
                 btnSelect.SetActive(true);
                 break;
             case 1:
-                imgAgtergrond.GetComponent<Image>().sprite = agtergrond1;
+                imgAgtergrond.sprite = agtergrond1;
                 // TekstuurNommer is what Buy reads to know which texture row is on offer.
                 TekstuurNommer = 0;
                 if (PlayerPrefs.GetInt("a1bought", 0) == 1)
@@ -179,7 +179,7 @@ public class ChangeWallpaper : MonoBehaviour
                 }
                 break;
             case 2:
-                imgAgtergrond.GetComponent<Image>().sprite = agtergrond4;
+                imgAgtergrond.sprite = agtergrond4;
                 TekstuurNommer = 1;
                 if (PlayerPrefs.GetInt("a4bought", 0) == 1)
                 {
@@ -195,7 +195,7 @@ public class ChangeWallpaper : MonoBehaviour
                 }
                 break;
             case 3:
-                imgAgtergrond.GetComponent<Image>().sprite = agtergrond5;
+                imgAgtergrond.sprite = agtergrond5;
                 TekstuurNommer = 2;
                 if (PlayerPrefs.GetInt("a5bought", 0) == 1)
                 {
